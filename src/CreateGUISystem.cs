@@ -1,0 +1,14 @@
+using Entitas;
+using UnityEngine;
+
+/// <summary>
+/// Registers the round-end panel hidden and the pause button visible, found by tag.
+/// </summary>
+public class CreateGUISystem : IInitializeSystem
+{
+    public void Initialize()
+    {        
+        Pools.ui.CreateEntity().AddUIPanel(false, GameObject.FindWithTag("RoundPanel"), PanelType.ROUND_END);
+        Pools.ui.CreateEntity().AddUIPanel(true, GameObject.FindWithTag("PauseBtn"), PanelType.PAUSE);        
+    }    
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class UITankScore : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
