@@ -31,8 +31,8 @@ public class UseWeaponSystem : IReactiveSystem, IInitializeSystem
     {
         foreach(var e in entities)
         {
-            // NONE spends no stock.
-            if (e.useWeapon.Id == WeaponId.NONE) continue;
+            // NONE spends no stock, and bullets are unlimited.
+            if (e.useWeapon.Id == WeaponId.NONE || e.useWeapon.Id == WeaponId.BULLET) continue;
             
             e.useWeapon.e.inventory.weapons[e.useWeapon.Id]--;
             var total = e.useWeapon.e.inventory.weapons[e.useWeapon.Id];

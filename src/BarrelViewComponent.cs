@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Core]
+public class BarrelViewComponent : IComponent {
+    public GameObject gameObject;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Core]
+public class CooldownComponent : IComponent {
+    public int tick;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Core]
+public class CooldownExplosionComponent : IComponent {
+    public int seconds;
+}

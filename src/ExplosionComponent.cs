@@ -1,0 +1,8 @@
+using UnityEngine;
+using Entitas;
+
+[Core]
+public class ExplosionComponent : IComponent {
+    public float radius;
+    public bool isBig;
+}

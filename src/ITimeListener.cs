@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface ITimeListener {
+    void OnStartTime(Entity e);
+    void OnStopTime();
+}

@@ -1,0 +1,5 @@
+using Entitas;
+
+public interface IWaitListener {
+    void WaitStart(Entity e);
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Ui]
+public class ShootPowerComponent : IComponent {
+    public float power;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using Entitas;
+
+[Core]
+public class TurnStartComponent : IComponent {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Ui]
+public class UIHidePanelComponent : IComponent {
+    public PanelType type;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using Entitas;
+
+[Ui]
+public class UIShopComponent : IComponent {
+}

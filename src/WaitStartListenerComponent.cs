@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Listeners]
+public class WaitStartListenerComponent : IComponent {
+    public IWaitListener listener;
+}

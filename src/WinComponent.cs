@@ -1,0 +1,7 @@
+using UnityEngine;
+using Entitas;
+
+[Core]
+public class WinComponent : IComponent {
+    public int count;
+}

@@ -1,0 +1,10 @@
+// Replacement of UIWidgets' colour picker (not its maker's code): holds the picked colour.
+using UnityEngine;
+
+namespace UIWidgets
+{
+    public class ColorPicker : MonoBehaviour
+    {
+        public Color Color = Color.white;
+    }
+}
