@@ -44,7 +44,7 @@ namespace UIWidgets
             }
         }
 
-        // Replaces the shown copies by one per item.
+        // Replaces the shown copies by one per item (none without a DefaultItem: the list only holds its data).
         void UpdateView()
         {
             foreach (var view in shown)
@@ -55,6 +55,10 @@ namespace UIWidgets
                 }
             }
             shown.Clear();
+            if (DefaultItem == null)
+            {
+                return;
+            }
             foreach (var item in dataSource)
             {
                 var go = Instantiate(DefaultItem.gameObject);
