@@ -24,8 +24,9 @@ namespace Example
         public static void Main(string[] args)
         {
             Setup();
-            var lines = args.Length > 0 ? File.ReadAllLines(args[0]) : Console.In.ReadToEnd().Split('\n');
-            foreach (var line in lines)
+            var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+            string line;
+            while ((line = input.ReadLine()) != null)
             {
                 Run(line);
             }
@@ -75,8 +76,8 @@ namespace Example
                     case "release": Host.Touch(); break;
                     case "pan":
                         var delta = new Vector2(F(words[1]), F(words[2]));
-                        var a = Center - Vector2.right * 100;
-                        var b = Center + Vector2.right * 100;
+                        var a = Input.touchCount > 0 ? finger : Center;
+                        var b = a + Vector2.right * 200;
                         Host.Touch(a, b); Host.Frame();
                         Host.Touch(a + delta, b + delta); Host.Frame();
                         Host.Touch(); Host.Frame();
@@ -89,7 +90,7 @@ namespace Example
                         input.onEndEdit.Invoke(rest);
                         break;
                     case "call": Call(Find(words[1]), words[2], words.Skip(3).ToArray()); break;
-                    case "show": Show.Print(words.Length > 1 ? Find(words[1]) : null); break;
+                    case "show": Show.Print(words.Length > 1 ? Find(line.Substring(5)) : null); break;
                     default: Host.Log("unknown command: " + words[0]); break;
                 }
             }

@@ -42,5 +42,6 @@ public class CoreSystems : Feature
         Add(pool.CreateSystem<DrillingSystem>());  
         Add(pool.CreateSystem<CooldownExplosionSystem>());  
         Add(pool.CreateSystem<CloudsSystem>());  
+        Add(pool.CreateSystem<MoneySystem>());  
     }
 }

@@ -2,7 +2,7 @@ using Entitas;
 using UnityEngine;
 
 /// <summary>
-/// Registers the round-end panel hidden and the pause button visible, found by tag.
+/// Registers the round-end and shop panels hidden and the pause button visible, found by tag.
 /// </summary>
 public class CreateGUISystem : IInitializeSystem
 {
@@ -10,5 +10,6 @@ public class CreateGUISystem : IInitializeSystem
     {        
         Pools.ui.CreateEntity().AddUIPanel(false, GameObject.FindWithTag("RoundPanel"), PanelType.ROUND_END);
         Pools.ui.CreateEntity().AddUIPanel(true, GameObject.FindWithTag("PauseBtn"), PanelType.PAUSE);        
+        Pools.ui.CreateEntity().AddUIPanel(false, GameObject.FindWithTag("ShopPanel"), PanelType.SHOP);
     }    
 }

@@ -15,5 +15,6 @@ public class UISystems : Feature
         Add(pool.CreateSystem<InventorySetupSystem>());
         Add(pool.CreateSystem<InventoryShowSystem>());
         Add(pool.CreateSystem<InventoryHideSystem>());    
+        Add(pool.CreateSystem<ShopPanelSystem>());
     }
 }

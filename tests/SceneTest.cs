@@ -46,6 +46,49 @@ namespace Tanq.Tests
             Run("pref WAR_AI_COUNT " + bots, "load Game", "seconds 5");
         }
 
+        protected static Entity Bot => Tanks.First(t => t.isAI);
+
+        protected static Entity[] With(IMatcher matcher) => Pools.core.GetGroup(matcher).GetEntities();
+
+        protected static float Angle(Transform t) => Mathf.Atan2(t.right.y, t.right.x) * Mathf.Rad2Deg;
+
+        /// <summary>
+        /// Moves tanks onto the terrain at the given x and lets them settle.
+        /// </summary>
+        protected void Place(params (Entity tank, float x)[] spots)
+        {
+            foreach (var (tank, x) in spots) tank.ReplacePosition(new Vector3(x, 0, 0));
+            Run("frames 40");
+        }
+
+        /// <summary>
+        /// The bot dies as a hit would leave it, and the player's turn ends.
+        /// </summary>
+        protected void KillBotAndEndTurn()
+        {
+            Bot.health.isDead = true;
+            Bot.IsDestruction(true);
+            Ready.IsTurnEnd(true);
+        }
+
+        /// <summary>
+        /// One finger from the screen's centre dragged by (dx, dy) pixels, held, then lifted.
+        /// </summary>
+        protected void Drag(float dx, float dy, int hold = 30)
+        {
+            Run("touch 960 540", "frames 1", FormattableString.Invariant($"move {960 + dx} {540 + dy}"), "frames " + hold, "release", "frames 1");
+        }
+
+        /// <summary>
+        /// The player's drag that lands a shot (gravity 22) on the point after about a second.
+        /// </summary>
+        protected void ShootAt(Vector3 point)
+        {
+            var muzzle = Player.barrelView.gameObject.transform.position;
+            var velocity = new Vector3(point.x - muzzle.x, point.y - muzzle.y + 11, 0);
+            Drag(-velocity.x / 5 * 108, -velocity.y / 5 * 108);
+        }
+
         protected string Screen(string name = null)
         {
             var start = Log.Count;
