@@ -1,6 +1,7 @@
 using System;
 using Com.LuisPedroFonseca.ProCamera2D;
 using Destructible2D;
+using Tanq.Models;
 using UIWidgets;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -182,6 +183,23 @@ namespace Example
             var shop = Child(gui, "ShopPanel", "ShopPanel");
             shop.AddComponent<RectTransform>();
             TextChild(shop, "ShopPanel_Title").text = "Shop";
+            var shopView = Child(shop, "ShopView").AddComponent<ShopView>();
+            var row = Child(shopView.gameObject, "ShopRow");
+            var item = row.AddComponent<ShopItemController>();
+            item.Name = TextChild(row, "Name");
+            item.Icon = Child(row, "Icon").AddComponent<Image>();
+            item.Price = TextChild(row, "Price");
+            row.SetActive(false);
+            shopView.DefaultItem = item;
+            shopView.DataSource = new[]
+            {
+                new ShopItem { Name = "Drill", Icon = "UI/Weapons/weapon_05_drill", Price = "20" },
+                new ShopItem { Name = "Nuke", Icon = "UI/Weapons/weapon_12_nuke", Price = "50" },
+            }.ToObservableList();
+            // The scene's shop button raises the request that the shop systems answer.
+            var shopButton = Child(gui, "ShopBtn");
+            shopButton.AddComponent<Image>();
+            shopButton.AddComponent<Button>().onClick.AddListener(() => Pools.ui.CreateEntity().IsUIShop(true));
 
             var sfx = new GameObject("SfxPlayer") { tag = "SfxPlayer" };
             sfx.AddComponent<AudioSource>();

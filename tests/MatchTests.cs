@@ -83,6 +83,7 @@ namespace Tanq.Tests
             Assert.Null(Ready);
             Assert.False(Player.aim.canAim);
             Assert.True(Bot.isTurnStart);
+            Assert.Null(GameObject.Find("Inventory(Clone) 0"));
         }
 
         [Fact]
