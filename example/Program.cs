@@ -116,7 +116,7 @@ namespace Example
             var method = component.GetType().GetMethods().First(m => m.Name == parts[1] && m.GetParameters().Length == args.Length);
             var values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             var result = method.Invoke(component, values);
-            if (method.ReturnType != typeof(void)) Host.Log(target + " returned " + result);
+            if (method.ReturnType != typeof(void)) Host.Log(target + " returned " + (result == null ? "null" : Show.Display(result)));
         }
     }
 }

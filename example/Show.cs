@@ -41,7 +41,7 @@ namespace Example
         }
 
         // An item shows its Name, or its Item's, with the number of its child nodes.
-        static string Display(object o)
+        public static string Display(object o)
         {
             var name = Get(o, "Name") ?? (Get(o, "Item") is object item ? Display(item) : null);
             var count = Get(o, "Nodes") is ICollection nodes && nodes.Count > 0 ? $" ({nodes.Count})" : "";

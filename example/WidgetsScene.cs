@@ -67,7 +67,7 @@ namespace Example
             }
             var iconsHelper = Go("IconsHelper").AddComponent<AutocompleteIconsHelper>();
             iconsHelper.Autocomplete = icons;
-            iconsHelper.Input = Input("IconsSelected");
+            iconsHelper.Input = icons.InputField;
 
             var countries = Input("CountryInput").gameObject.AddComponent<KeyValueAutocomplete>();
             countries.InputField = countries.GetComponent<InputField>();
