@@ -55,6 +55,7 @@ namespace Example
             var right = go.transform.right;
             var angle = Mathf.Atan2(right.y, right.x) * Mathf.Rad2Deg;
             if (Mathf.Abs(angle) > 0.5f) line.Append(" rot=" + angle.ToString("0"));
+            if (go.transform is RectTransform rect && rect.sizeDelta != Vector2.zero) line.Append($" size={rect.sizeDelta.x:0}x{rect.sizeDelta.y:0}");
             foreach (var c in go.GetComponents<Component>())
             {
                 switch (c)

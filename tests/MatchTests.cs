@@ -103,6 +103,20 @@ namespace Tanq.Tests
         }
 
         [Fact]
+        public void CooldownTicksThenOnlyExplosionsAndCollisionsAreRemoved()
+        {
+            StartMatch();
+            var blast = Pools.core.CreateEntity().AddExplosion(1, false).AddCooldown(2);
+            var other = Pools.core.CreateEntity().AddCooldown(2);
+            Run("frames 2");
+            Assert.Equal((0, 0), (blast.cooldown.tick, other.cooldown.tick));
+
+            Run("frames 1");
+            Assert.False(blast.isEnabled);
+            Assert.True(other.isEnabled && !other.hasCooldown);
+        }
+
+        [Fact]
         public void TextsComeFromTheStoredLanguage()
         {
             Run("pref GAME_LANG es");
