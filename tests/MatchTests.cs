@@ -55,13 +55,13 @@ namespace Tanq.Tests
         {
             StartMatch();
             var cloud = Pools.core.GetGroup(CoreMatcher.Cloud).GetEntities()[0].view.gameObject.transform;
-            var x = cloud.position.x;
+            cloud.position = new Vector3(Camera.main.transform.position.x, 2, 0);
             Run("frames 10");
-            Assert.True(cloud.position.x > x);
+            Assert.True(cloud.position.x > Camera.main.transform.position.x);
 
             cloud.position = new Vector3(Camera.main.transform.position.x + 30, 2, 0);
             Run("frames 2");
-            Assert.True(cloud.position.x < Camera.main.transform.position.x - 8);
+            Assert.True(cloud.position.x < -6);
         }
 
         [Fact]
