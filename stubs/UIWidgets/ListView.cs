@@ -79,7 +79,6 @@ namespace UIWidgets
     {
         public Text Text;
 
-        public override Graphic[] GraphicsForeground { get { return new Graphic[] { Text }; } }
         public void SetData(string item) { Text.text = item; }
     }
 
@@ -93,22 +92,7 @@ namespace UIWidgets
         public int Value;
     }
 
-    public class ListViewIconsItem : ListViewItem, IViewData<ListViewIconsItemDescription>
-    {
-        public Text Name;
-        public Image Icon;
-
-        public override Graphic[] GraphicsForeground { get { return new Graphic[] { Name }; } }
-
-        public void SetData(ListViewIconsItemDescription item)
-        {
-            Name.text = item.Name;
-            if (Icon != null)
-            {
-                Icon.sprite = item.Icon;
-            }
-        }
-    }
+    public class ListViewIconsItem : ListViewItem { }
 
     public class ListViewIcons : ListViewCustom<ListViewIconsItem, ListViewIconsItemDescription> { }
 }

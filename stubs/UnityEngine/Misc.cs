@@ -92,12 +92,6 @@ namespace UnityEngine
         }
 
         public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
-
-        public Vector3 WorldToScreenPoint(Vector3 w)
-        {
-            var p = transform.position;
-            return new Vector3(((w.x - p.x) / (2 * orthographicSize * aspect) + 0.5f) * Screen.width, ((w.y - p.y) / (2 * orthographicSize) + 0.5f) * Screen.height, w.z - p.z);
-        }
     }
 
     public static class Debug
@@ -114,7 +108,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => values[key] = value;
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
 
         /// <summary>A string that parses as an int counts too.</summary>
@@ -207,7 +200,6 @@ namespace UnityEngine
     {
         public Dictionary<string, object> Parameters { get; private set; } = new Dictionary<string, object>();
         public void SetBool(string name, bool value) => Parameters[name] = value;
-        public bool GetBool(string name) => Parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetTrigger(string name) => Parameters[name] = "trigger";
         internal override void OnCloned() => Parameters = new Dictionary<string, object>(Parameters);
     }

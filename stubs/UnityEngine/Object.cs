@@ -202,7 +202,6 @@ namespace UnityEngine
         static IEnumerable<GameObject> Live => FrameLoop.objects.Where(g => g.InScene && g.activeInHierarchy);
         public static GameObject Find(string name) => Live.FirstOrDefault(g => g.name == name);
         public static GameObject FindWithTag(string tag) => Live.FirstOrDefault(g => g.tag == tag);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Live.Where(g => g.tag == tag).ToArray();
     }
 
