@@ -196,10 +196,9 @@ namespace Example
                 new ShopItem { Name = "Drill", Icon = "UI/Weapons/weapon_05_drill", Price = "20" },
                 new ShopItem { Name = "Nuke", Icon = "UI/Weapons/weapon_12_nuke", Price = "50" },
             }.ToObservableList();
-            // The scene's shop button raises the request that the shop systems answer.
+            // The scene's shop button calls GameController.OpenShop, bound below as the inspector would.
             var shopButton = Child(gui, "ShopBtn");
             shopButton.AddComponent<Image>();
-            shopButton.AddComponent<Button>().onClick.AddListener(() => Pools.ui.CreateEntity().IsUIShop(true));
 
             var sfx = new GameObject("SfxPlayer") { tag = "SfxPlayer" };
             sfx.AddComponent<AudioSource>();
@@ -235,7 +234,8 @@ namespace Example
             water.transform.localScale = new Vector3(6, 2, 1);
             water.AddComponent<WaterController>();
 
-            new GameObject("GameController").AddComponent<GameController>();
+            var controller = new GameObject("GameController").AddComponent<GameController>();
+            shopButton.AddComponent<Button>().onClick.AddListener(controller.OpenShop);
         }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Starts the match: registers the spawn points, builds and runs the core, round and UI systems,
-/// and leaves the scene through the menu, a restart or the map selection.
+/// opens the shop, and leaves the scene through the menu, a restart or the map selection.
 /// </summary>
 public class GameController : MonoBehaviour
 {
@@ -49,6 +49,11 @@ public class GameController : MonoBehaviour
     public void RestartGame()
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
+    }
+
+    public void OpenShop()
+    {
+        Pools.ui.CreateEntity().IsUIShop(true);
     }
 
     public void ExitToMapSelection()
