@@ -66,7 +66,7 @@ namespace Example
                     case "load": SceneManager.LoadScene(words[1]); Host.Frame(); break;
                     case "frames": Frames(int.Parse(words[1])); break;
                     case "seconds": Frames((int)Math.Round(F(words[1]) * 60)); break;
-                    case "touch": finger = new Vector2(F(words[1]), F(words[2])); Host.Touch(finger); break;
+                    case "touch":
                     case "move": finger = new Vector2(F(words[1]), F(words[2])); Host.Touch(finger); break;
                     case "release": Host.Touch(); break;
                     case "pan":
