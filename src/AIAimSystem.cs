@@ -64,7 +64,7 @@ public class AIAimSystem : IExecuteSystem, ISetPool
                                                                        Time.deltaTime * rotationSpeed);
                     // Done once the angle gap falls below 1 degree; Vector3.Angle is unsigned, so
                     // aims below the horizontal look the same as above.
-                    if (Vector3.Angle(vel.normalized, Vector3.right) - Vector3.Angle(Vector3.right, ai.barrelView.gameObject.transform.right) < 1)
+                    if (Mathf.Abs(Vector3.Angle(vel.normalized, Vector3.right) - Vector3.Angle(Vector3.right, ai.barrelView.gameObject.transform.right)) < 1)
                     {
                         rotated = true;
                         ai.aim.anim.SetBool("AIMING", false);

@@ -119,7 +119,7 @@ public class CloudsSystem : IExecuteSystem, ISetPool, IInitializeSystem
         // Respawns 15 to 50 units left of the view, so it drifts back in after a delay; this
         // assumes rightward travel.
         Vector3 newPos = new Vector3(Random.Range(-horisontalScreen, horisontalScreen) - Random.Range(minOffset, maxOffset),
-                                     Random.Range(verticalScreen / (e.hasScale ? 3 : 2) + size.y, verticalScreen),
+                                     Random.Range(verticalScreen / (e.hasScale ? 2 : 3) + size.y, verticalScreen),
                                      0);
 
 

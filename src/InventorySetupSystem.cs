@@ -73,7 +73,7 @@ public class InventorySetupSystem : IReactiveSystem, IInitializeSystem {
             if (primaryButtonGO) {
                 var buttonAnimator = primaryButtonGO.GetComponent<GUIAnim>();
                 if (buttonAnimator) {
-                    containerAnimator.MoveOut();
+                    buttonAnimator.MoveOut();
                 }
 
                 var primaryButton = primaryButtonGO.GetComponent<Button>();

@@ -7,10 +7,9 @@ public class InventoryShowSystem : IReactiveSystem {
     public InventoryShowSystem() { }
 
     /// <summary>
-    /// Runs on add and on remove, and reads showInventory, so a removal without the component would
-    /// throw.
+    /// Runs when ShowInventory is added or replaced; hiding is InventoryHideSystem's work.
     /// </summary>
-    public TriggerOnEvent trigger { get {return UiMatcher.ShowInventory.OnEntityAddedOrRemoved();} }
+    public TriggerOnEvent trigger { get {return UiMatcher.ShowInventory.OnEntityAdded();} }
 
     public void Execute(List<Entity> entities) {
         foreach (var e in entities) {

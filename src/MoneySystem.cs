@@ -11,7 +11,7 @@ public class MoneySystem : IReactiveSystem {
         foreach (var e in entities) {
             // Money is added only to entities with an inventory; repeated Money additions add
             // again each time.
-            if (e.inventory != null) {
+            if (e.hasInventory) {
                 e.inventory.money += e.money.amount;
             }
         }

@@ -118,7 +118,7 @@ public class TankSpawnerSystem :
 
     private void CreateTankPlayer(int id, string type, TankColor color, string name) {
         var config = LoadTankSelection();
-        CreateBaseTank(id, type, config)
+        CreateBaseTank(id, config.body, config)
             .AddPlayer(id.ToString())
             .IsAI(false);
     }
@@ -179,13 +179,13 @@ public class TankSpawnerSystem :
         var bodyValue = Storage.LoadValue(Constants.PREFS_TANK_BODY);
 
         if (bodyValue == string.Empty) {
-            bodyValue = RandomBodyType();
+            bodyValue = "tank_" + RandomBodyType();
         }
 
         var barrelValue = Storage.LoadValue(Constants.PREFS_TANK_BARREL);
 
         if (barrelValue == string.Empty) {
-            barrelValue = RandomBarrelType();
+            barrelValue = "tanks_barrel_" + RandomBarrelType();
         }
 
         var colorName = Storage.LoadValue(Constants.PREFS_TANK_COLOR);

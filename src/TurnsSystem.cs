@@ -64,19 +64,18 @@ public class TurnsSystem : ISetPool, IInitializeSystem, IReactiveSystem {
                 HideInventory(endTurnEntity.player.playerId);
             }
 
-            // Chosen before the turn flags are cleared, because GetNextTurn reads and clears
-            // FirstTurn on this entity.
-            var nextEntity = GetNextTurn(endTurnEntity);
             endTurnEntity.IsTurnEnd(false);
             endTurnEntity.IsTurnReady(false);
             endTurnEntity.IsTurnStart(false);
             endTurnEntity.aim.canAim = false;
-            // With exactly one tank alive the round ends and no next turn starts. With zero alive
-            // play continues.
+            // With exactly one tank alive the round ends and no next turn starts; with none alive it
+            // ends with no winner. Otherwise the next living tank starts its turn.
             if (CheckWinner(out var winner)) {
                 _pool.roundEntity.AddRoundEnd(winner.tank.id);
+            } else if (tanksAlive.count == 0) {
+                _pool.roundEntity.AddRoundEnd(null);
             } else {
-                StartTurn(nextEntity);
+                StartTurn(GetNextTurn(endTurnEntity));
             }
         }
     }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -100,6 +101,12 @@ namespace Tanq.Tests
             var next = Tanks.Single(t => t.isTurnStart);
             Assert.True(next.isAI);
             Assert.NotSame(dead, next);
+
+            foreach (var tank in Tanks) tank.health.isDead = tank.isDestruction = true;
+            next.IsTurnEnd(true);
+            Assert.True(Task.Run(() => Run("frames 1")).Wait(5000), "the turn end froze");
+            Assert.Null(Pools.core.roundEntity.roundEnd.id);
+            Assert.All(Tanks, t => Assert.Equal(0, t.win.count));
         }
 
         [Fact]

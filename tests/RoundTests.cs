@@ -23,7 +23,9 @@ namespace Tanq.Tests
         [Fact]
         public void InventoryShowsCountsSelectsSpendsAndFallsBackToBullets()
         {
-            StartMatch();
+            Run("pref WAR_AI_COUNT 1", "load Game", "frames 1");
+            Assert.False(Pools.ui.GetGroup(UiMatcher.InventoryUI).GetSingleEntity().inventoryUI.button.activeSelf);
+            Run("seconds 5");
             Assert.Null(Find("Weapons"));
             Run("click Primary");
             Assert.Equal(new[] { "-", "3", "5", "2" }, new[] { "BULLET", "DRILL", "GRANADE", "NUKE" }.Select(w => Qty(w).text));
@@ -48,6 +50,10 @@ namespace Tanq.Tests
             Assert.Equal(WeaponId.BULLET, Player.inventory.activeWeapon);
             Assert.Equal("weapon_01_basic", SpriteOf(icon));
             Assert.Equal("button_choose_weapon_background_1", SpriteOf(bullet));
+
+            Pools.ui.showInventoryEntity.RemoveShowInventory();
+            Run("frames 1");
+            Assert.DoesNotContain(Log, l => l.StartsWith("Exception"));
         }
 
         [Fact]
