@@ -38,12 +38,14 @@ namespace Tanq.Tests
             Run("type IconsInput Ap");
             Assert.Equal(new[] { "Apple", "Apricot" }, list.DataSource.Select(i => i.Name));
 
-            Run("call IconsInput AutocompleteIcons.Select 0");
-            Assert.Equal("Apple", helper.Item.Name);
+            Run("call IconsInput AutocompleteIcons.Select 1");
+            Assert.Equal("Apricot", helper.Item.Name);
             Assert.Empty(list.DataSource);
 
             Run("type IconsInput B");
             Assert.Null(helper.Item);
+            helper.Item = new ListViewIconsItemDescription { Name = "Banana" };
+            Assert.Equal("Banana", Get<InputField>("IconsInput").text);
         }
 
         [Theory]
@@ -69,13 +71,13 @@ namespace Tanq.Tests
         }
 
         [Fact]
-        public void ComboboxHelpersCopyDataOnceAndKeepTheInputUsable()
+        public void ComboboxHelpersCopyDataOnceAndDisableThePlainInput()
         {
             Assert.Equal(new[] { "One", "Two", "Three" }, Get<Combobox>("ComboCopy").ListView.DataSource);
             Assert.Null(Get<ComboboxAutocompleteCopyData>("ComboCopy"));
 
             Assert.False(Get<Combobox>("ComboPlain").Editable);
-            Assert.True(Get<InputField>("ComboPlain").interactable);
+            Assert.False(Get<InputField>("ComboPlain").interactable);
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace UIWidgetsSamples
 
 			set
 			{
-				Input.text = item.Name;
+				Input.text = value.Name;
 				item = value;
 			}
 		}
@@ -107,8 +107,8 @@ namespace UIWidgetsSamples
 		/// <param name="it">Selected item.</param>
 		protected virtual void SetItem(ListViewIconsItemDescription it)
 		{
-			// Stores the first entry of the target list view, then empties that list.
-			item = Autocomplete.TargetListView.DataSource[0];
+			// Stores the selected item, then empties the target list view.
+			item = it;
 			Autocomplete.TargetListView.DataSource.Clear();
 		}
 	}

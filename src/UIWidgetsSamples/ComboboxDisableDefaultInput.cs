@@ -15,9 +15,8 @@ namespace UIWidgetsSamples
 		/// </summary>
 		protected virtual void Start()
 		{
-			// Interactable is set after Editable, so the final value stays true.
 			GetComponent<Combobox>().Editable = false;
-			GetComponent<InputField>().interactable = true;
+			GetComponent<InputField>().interactable = false;
 		}
 	}
 }
