@@ -25,7 +25,7 @@ public class RoundsSystem : IReactiveSystem, ISetPool
             // Random.Range with int bounds excludes the upper bound, so the index is always valid
             // while at least one Turn entity exists.
             int randomTurn = Random.Range(0, allTurns.Length);
-            Entity turnElected = (Entity)allTurns[randomTurn];
+            Entity turnElected = allTurns[randomTurn];
             // The elected turn inherits the round's first-turn flag, which is then cleared so only
             // one turn per round is marked first.
             turnElected.IsTurnEnd(true).IsFirstTurn(e.isFirstTurn);
