@@ -116,7 +116,7 @@ public class AimSystem : ISetPool, IExecuteSystem, IInitializeSystem
                         float power = CurrentPower(e);
                         shotPowerEntity.ReplaceShootPower(power);
 
-                        Vector3 startPos = (Vector3)(e.barrelView.gameObject.transform.position + e.barrelView.gameObject.transform.right * 0.6f);
+                        Vector3 startPos = e.barrelView.gameObject.transform.position + e.barrelView.gameObject.transform.right * 0.6f;
                         Vector3 velocity = ((e.aim.from - e.aim.to).normalized);
                         Vector3 position = velocity - startPos;
                         // The preview receives the same direction-times-power velocity that the
