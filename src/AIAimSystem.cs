@@ -98,16 +98,16 @@ public class AIAimSystem : IExecuteSystem, ISetPool
 
         // dy and dx each get their own random error.
         float dy = (_target.position.position.y - missile.y + GetErrorMargin());
-        float vy = 22f;
+        float gravity = 22f;
         float deltaT = 1;
         float dx = (_target.position.position - missile).magnitude + GetErrorMargin();
         // Overwrites the distance computed above; only the horizontal offset is used.
         dx = _target.position.position.x - missile.x;
         // Assumes a flight time of 1 and gravity 22: for dy 2 the upward speed is 2 + 11 = 13.
-        float vx = (dy + vy * deltaT * deltaT / 2) / deltaT;
-        float dt = dx / deltaT;
+        float vy = (dy + gravity * deltaT * deltaT / 2) / deltaT;
+        float vx = dx / deltaT;
 
-        return new Vector3(dt, vx, 0);
+        return new Vector3(vx, vy, 0);
      
     }
     /// <summary>

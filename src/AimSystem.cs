@@ -66,8 +66,8 @@ public class AimSystem : ISetPool, IExecuteSystem, IInitializeSystem
         {
 
             // allow shooting if not panning or zooming
-            bool _allowedToShoot = Input.touchCount == 1 && !ProCamera2D.Instance.GetComponent<ProCamera2DPanAndZoom>().ZoomStarted();
-            if (e.hasAim && e.aim.canAim && Time.timeScale > 0 && _allowedToShoot && !_panning)
+            bool allowedToShoot = Input.touchCount == 1 && !ProCamera2D.Instance.GetComponent<ProCamera2DPanAndZoom>().ZoomStarted();
+            if (e.hasAim && e.aim.canAim && Time.timeScale > 0 && allowedToShoot && !_panning)
             {
                 // First finger test to see if a shot starts
                 if (Input.GetMouseButtonDown(0) && !HitUIButton())
@@ -90,10 +90,10 @@ public class AimSystem : ISetPool, IExecuteSystem, IInitializeSystem
 
                 if (e.aim.aiming && Input.GetMouseButton(0))
                 {
-                    var cameraFocusable = ProCamera2D.Instance.GetComponent<ProCamera2DPanAndZoom>();
+                    var panAndZoom = ProCamera2D.Instance.GetComponent<ProCamera2DPanAndZoom>();
                     // A zoom that starts mid-drag cancels the shot and ends processing for this
                     // frame.
-                    if(cameraFocusable.ZoomStarted())
+                    if(panAndZoom.ZoomStarted())
                     {
                         CancelAiming(e);
                         return;
@@ -259,30 +259,30 @@ public class AimSystem : ISetPool, IExecuteSystem, IInitializeSystem
 
             // Both limits are half the bounds object's scale: x uses its x scale and y uses its y
             // scale, each symmetric about zero.
-            float minX = panBounds.transform.localScale.x / 2f;
-            float maxX = panBounds.transform.localScale.y / 2f;
+            float halfWidth = panBounds.transform.localScale.x / 2f;
+            float halfHeight = panBounds.transform.localScale.y / 2f;
 
-            float minY = -minX;
-            float maxY = minX;
+            float minX = -halfWidth;
+            float maxX = halfWidth;
 
-            float minZ = -maxX;
-            float maxZ = maxX;
+            float minY = -halfHeight;
+            float maxY = halfHeight;
 
             float x = go.transform.position.x - pan.deltaDirection.x * Time.deltaTime;
             // An axis that would leave the bounds keeps its old position, while the other axis can
             // still move.
-            if (x < minY || x > maxY)
+            if (x < minX || x > maxX)
             {
                 x = go.transform.position.x;
             }
 
-            float z = go.transform.position.y - pan.deltaDirection.y * Time.deltaTime;
-            if (z < minZ || z > maxZ)
+            float y = go.transform.position.y - pan.deltaDirection.y * Time.deltaTime;
+            if (y < minY || y > maxY)
             {
-                z = go.transform.position.y;
+                y = go.transform.position.y;
             }
             // The camera moves against the finger delta and is scaled by the frame time.
-            go.transform.position = new Vector3(x, z, go.transform.position.z);
+            go.transform.position = new Vector3(x, y, go.transform.position.z);
 
             _panning = false; // Release touch movement for pan
         }

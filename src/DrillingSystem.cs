@@ -17,10 +17,10 @@ public class DrillingSystem : IExecuteSystem, ISetPool, IInitializeSystem
     
     public void Execute()
     {
-        foreach (var dder in _drillers.GetEntities())
+        foreach (var driller in _drillers.GetEntities())
         {
             // The stamp extent is half of Size.
-            D2dDestructible.StampAll(dder.view.gameObject.transform.position, Size / 2.0f, 0.0f, StampTex, Hardness, -1);
+            D2dDestructible.StampAll(driller.view.gameObject.transform.position, Size / 2.0f, 0.0f, StampTex, Hardness, -1);
         }
     }
 

@@ -33,10 +33,10 @@ public class HidePanelSystem : IReactiveSystem, ISetPool
     {
         // Null if no panel of this type exists, and that throws on the next line.
         Entity panel = LookupPanel(panelType);
-        RectTransform rend = panel.uIPanel.gameObject.GetComponent<RectTransform>();
+        RectTransform rect = panel.uIPanel.gameObject.GetComponent<RectTransform>();
         // Saved so the panel can be shown again where it stood.
-        Vector3 originalPos = rend.position;                
-        LeanTween.move(rend, Vector3.up * Screen.height * 2, 1f)
+        Vector3 originalPos = rect.position;                
+        LeanTween.move(rect, Vector3.up * Screen.height * 2, 1f)
             .setEase(LeanTweenType.easeInOutElastic)
             .setOnComplete(
             () =>

@@ -95,11 +95,11 @@ public class ShootSystem : ISetPool, IShootListener, IInitializeSystem
             // Bullets are unlimited; every other weapon needs a positive count in the inventory.
             if (e.inventory.activeWeapon == WeaponId.BULLET || e.inventory.weapons[e.inventory.activeWeapon] > 0)
             {
-                Entity rb = _pool.CreateEntity();
+                Entity projectile = _pool.CreateEntity();
                 // The gravity of 22 matches the value the trajectory preview uses, so the preview
                 // follows the real flight.
-                rb.AddWeapon(e, origin, dir * power, -Vector3.up * 22f, e.inventory.activeWeapon, null);
-                rb.AddUseWeapon(e, e.inventory.activeWeapon);
+                projectile.AddWeapon(e, origin, dir * power, -Vector3.up * 22f, e.inventory.activeWeapon, null);
+                projectile.AddUseWeapon(e, e.inventory.activeWeapon);
                 
                 if (e.barrel.anim != null)
                 {
